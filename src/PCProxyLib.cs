@@ -129,7 +129,7 @@ namespace PCProxyLib
 		[DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern int StopSSHSession(int lTimeout);
 		[DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void SetSSHLogFile([MarshalAs(UnmanagedType.BStr)] string Bfile);
+		public virtual extern void SetSSHLogFile([MarshalAs(UnmanagedType.BStr)] string bFile);
 		[DispId(4), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void WriteCommand([MarshalAs(UnmanagedType.BStr)] string bCommand);
 		[DispId(5), MethodImpl(MethodImplOptions.InternalCall)]

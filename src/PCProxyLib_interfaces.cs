@@ -153,7 +153,7 @@ namespace PCProxyLib
 		[DispId(2)]
 		int StopSSHSession(int lTimeout);
 		[DispId(3)]
-		void SetSSHLogFile([MarshalAs(UnmanagedType.BStr)] string Bfile);
+		void SetSSHLogFile([MarshalAs(UnmanagedType.BStr)] string bFile);
 		[DispId(4)]
 		void WriteCommand([MarshalAs(UnmanagedType.BStr)] string bCommand);
 		[DispId(5)]

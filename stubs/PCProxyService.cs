@@ -97,7 +97,7 @@ namespace PCProxyLib.Stubs
 
 		public int CreateSSHSession(string bParam, int lTimeout) { if (string.IsNullOrEmpty(bParam)) return 0; SSHSession = bParam; return 1; }
 		public int StopSSHSession(int lTimeout) { int had = SSHSession != null ? 1 : 0; SSHSession = null; return had; }
-		public void SetSSHLogFile(string Bfile) => SSHLogFile = Bfile;
+		public void SetSSHLogFile(string bFile) => SSHLogFile = bFile;
 		public void WriteCommand(string bCommand) { SSHOutput += bCommand + "\n"; if (SSHLogFile != null) File.AppendAllText(SSHLogFile, bCommand + "\n"); }
 		public string GetOutput() { string output = SSHOutput; SSHOutput = ""; return output; }
 
